@@ -1,0 +1,160 @@
+namespace ImageConcatenator.Properties {
+	/// <summary>
+	///   ローカライズされた文字列などを検索するための、厳密に型指定されたリソース クラスです。
+	/// </summary>
+	// このクラスは StronglyTypedResourceBuilder クラスが ResGen
+	// または Visual Studio のようなツールを使用して、自動生成されました。
+	// メンバーを追加または削除するには、.ResX ファイルを編集して、/str オプションと共に
+	// ResGen を実行し直すか、または VS プロジェクトをビルドし直します。
+	[global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "4.0.0.0")]
+	[global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+	[global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
+	internal class Resources {
+		
+		private static global::System.Resources.ResourceManager resourceMan;
+		
+		private static global::System.Globalization.CultureInfo resourceCulture;
+		
+		[global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Performance", "CA1811:AvoidUncalledPrivateCode")]
+		internal Resources() {
+		}
+		
+		/// <summary>
+		///   このクラスによって使用されているキャッシュされた ResourceManager インスタンスを返します。
+		/// </summary>
+		[global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
+		internal static global::System.Resources.ResourceManager ResourceManager {
+			get {
+				if (object.ReferenceEquals(resourceMan, null)) {
+					global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("ImageConcatenator.Properties.Resources", typeof(Resources).Assembly);
+					resourceMan = temp;
+				}
+				return resourceMan;
+			}
+		}
+		
+		/// <summary>
+		///   厳密に型指定されたこのリソース クラスを使用して、すべての検索リソースの
+		///   現在のスレッドの CurrentUICulture プロパティをオーバーライドします。
+		/// </summary>
+		[global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
+		internal static global::System.Globalization.CultureInfo Culture {
+			get {
+				return resourceCulture;
+			}
+			set {
+				resourceCulture = value;
+			}
+		}
+		
+		/// <summary>
+		///   System.Drawing.Bitmap 型のローカライズされたリソースを検索します。
+		/// </summary>
+		internal static System.Drawing.Bitmap Concatenate {
+			get {
+				object obj = ResourceManager.GetObject("Concatenate", resourceCulture);
+				return ((System.Drawing.Bitmap)(obj));
+			}
+		}
+		
+		/// <summary>
+		///   System.Drawing.Bitmap 型のローカライズされたリソースを検索します。
+		/// </summary>
+		internal static System.Drawing.Bitmap Config {
+			get {
+				object obj = ResourceManager.GetObject("Config", resourceCulture);
+				return ((System.Drawing.Bitmap)(obj));
+			}
+		}
+		
+		/// <summary>
+		///   System.Drawing.Bitmap 型のローカライズされたリソースを検索します。
+		/// </summary>
+		internal static System.Drawing.Bitmap Exit40 {
+			get {
+				object obj = ResourceManager.GetObject("Exit40", resourceCulture);
+				return ((System.Drawing.Bitmap)(obj));
+			}
+		}
+		
+		/// <summary>
+		///   System.Drawing.Bitmap 型のローカライズされたリソースを検索します。
+		/// </summary>
+		internal static System.Drawing.Bitmap FileSave {
+			get {
+				object obj = ResourceManager.GetObject("FileSave", resourceCulture);
+				return ((System.Drawing.Bitmap)(obj));
+			}
+		}
+		
+		/// <summary>
+		///   System.Drawing.Bitmap 型のローカライズされたリソースを検索します。
+		/// </summary>
+		internal static System.Drawing.Bitmap ImageConcatenator128 {
+			get {
+				object obj = ResourceManager.GetObject("ImageConcatenator128", resourceCulture);
+				return ((System.Drawing.Bitmap)(obj));
+			}
+		}
+		
+		/// <summary>
+		///   System.Drawing.Bitmap 型のローカライズされたリソースを検索します。
+		/// </summary>
+		internal static System.Drawing.Bitmap Search {
+			get {
+				object obj = ResourceManager.GetObject("Search", resourceCulture);
+				return ((System.Drawing.Bitmap)(obj));
+			}
+		}
+		
+		/// <summary>
+		///   System.Drawing.Bitmap 型のローカライズされたリソースを検索します。
+		/// </summary>
+		internal static System.Drawing.Bitmap Zoom {
+			get {
+				object obj = ResourceManager.GetObject("Zoom", resourceCulture);
+				return ((System.Drawing.Bitmap)(obj));
+			}
+		}
+		
+		/// <summary>
+		///   System.Drawing.Bitmap 型のローカライズされたリソースを検索します。
+		/// </summary>
+		internal static System.Drawing.Bitmap 原点右上 {
+			get {
+				object obj = ResourceManager.GetObject("原点右上", resourceCulture);
+				return ((System.Drawing.Bitmap)(obj));
+			}
+		}
+		
+		/// <summary>
+		///   System.Drawing.Bitmap 型のローカライズされたリソースを検索します。
+		/// </summary>
+		internal static System.Drawing.Bitmap 原点右下 {
+			get {
+				object obj = ResourceManager.GetObject("原点右下", resourceCulture);
+				return ((System.Drawing.Bitmap)(obj));
+			}
+		}
+		
+		/// <summary>
+		///   System.Drawing.Bitmap 型のローカライズされたリソースを検索します。
+		/// </summary>
+		internal static System.Drawing.Bitmap 原点左上 {
+			get {
+				object obj = ResourceManager.GetObject("原点左上", resourceCulture);
+				return ((System.Drawing.Bitmap)(obj));
+			}
+		}
+		
+		/// <summary>
+		///   System.Drawing.Bitmap 型のローカライズされたリソースを検索します。
+		/// </summary>
+		internal static System.Drawing.Bitmap 原点左下 {
+			get {
+				object obj = ResourceManager.GetObject("原点左下", resourceCulture);
+				return ((System.Drawing.Bitmap)(obj));
+			}
+		}
+	}
+}
