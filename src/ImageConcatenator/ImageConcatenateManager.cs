@@ -333,6 +333,7 @@ namespace ImageConcatenator
 						worker.ReportProgress(100 * i / this.BlockImageDict.Count);
 						if(worker.CancellationPending)
 						{
+							this.SetProcessingStatus(ProcessingStatus.Abort);
 							ConcatenatedImage.Dispose();
 							ConcatenatedImage = null;
 							return false;
@@ -408,7 +409,7 @@ namespace ImageConcatenator
 				}
 				if(minorityTruncation)
 				{
-					pos.X = (int)(this.originalImageWidth * scale) - total_chigh;
+					pos.X = this.ConcatenatedImage.Width - total_chigh;
 				}
 				else
 				{
@@ -459,7 +460,7 @@ namespace ImageConcatenator
 				}
 				if(minorityTruncation)
 				{
-					pos.Y = (int)(this.originalImageHeight * scale) - total_rwidth;
+					pos.Y = this.ConcatenatedImage.Height - total_rwidth;
 				}
 				else
 				{
