@@ -58,12 +58,11 @@ namespace ImageConcatenator
 		/// <returns>Complete, SustainableError, Error, Abort のいずれか</returns>
 		private ImageConcatenateManager.ProcessingStatus Concatenate(ImageConcatenateProperty prop, BackgroundWorker worker)
 		{
-			var status = ImageConcatenateManager.ProcessingStatus.Complete;
 			this.manager.Clear();
 			this.message = string.Empty;
 			if(this.manager.GleanTargetImageFileNameInfo(prop, worker))
 			{
-				status = this.manager.GetProcessingStatus();
+				var status = this.manager.GetProcessingStatus();
 				this.message = this.manager.ErrorMessage;
 				if(this.manager.GleanTargetImageFileSizeInfo(prop, worker)
 				&& this.manager.AllocateConcatImage(prop)
@@ -72,12 +71,11 @@ namespace ImageConcatenator
 					return status;
 				}
 			}
-			status = this.manager.GetProcessingStatus();
-			if(status == ImageConcatenateManager.ProcessingStatus.Error)
+			if(this.manager.GetProcessingStatus() == ImageConcatenateManager.ProcessingStatus.Error)
 			{
 				this.message += (this.manager.ErrorMessage != string.Empty) ? this.manager.ErrorMessage : "画像の結合に失敗しました。";
 			}
-			return status;
+			return this.manager.GetProcessingStatus();
 		}
 
 		/// <summary>

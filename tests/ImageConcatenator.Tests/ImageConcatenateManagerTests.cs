@@ -19,14 +19,23 @@ namespace ImageConcatenator.Tests
 		}
 
 		/// <summary>
-		/// クラスコメントの順に全手順を実行する
+		/// ファイル名とサイズの走査までを実行する
 		/// </summary>
-		private static ImageConcatenateManager Concatenate(ImageConcatenateProperty prop)
+		private static ImageConcatenateManager Scan(ImageConcatenateProperty prop)
 		{
 			var manager = new ImageConcatenateManager();
 			manager.Clear();
 			Assert.True(manager.GleanTargetImageFileNameInfo(prop, null));
 			Assert.True(manager.GleanTargetImageFileSizeInfo(prop, null));
+			return manager;
+		}
+
+		/// <summary>
+		/// クラスコメントの順に全手順を実行する
+		/// </summary>
+		private static ImageConcatenateManager Concatenate(ImageConcatenateProperty prop)
+		{
+			var manager = Scan(prop);
 			Assert.True(manager.AllocateConcatImage(prop));
 			Assert.True(manager.ConcatenateImage(prop, null));
 			return manager;
@@ -98,9 +107,7 @@ namespace ImageConcatenator.Tests
 		public void FailedAllocationIsError()
 		{
 			var prop = Property(Tiles.Make2x2(), 0.0);
-			var manager = new ImageConcatenateManager();
-			Assert.True(manager.GleanTargetImageFileNameInfo(prop, null));
-			Assert.True(manager.GleanTargetImageFileSizeInfo(prop, null));
+			var manager = Scan(prop);
 			Assert.False(manager.AllocateConcatImage(prop));
 			Assert.Equal(Status.Error, manager.GetProcessingStatus());
 			Assert.StartsWith("結合する画像メモリの確保に失敗しました。", manager.ErrorMessage);
@@ -110,9 +117,7 @@ namespace ImageConcatenator.Tests
 		public void CancelDuringConcatenationAborts()
 		{
 			var prop = Property(Tiles.Make2x2());
-			var manager = new ImageConcatenateManager();
-			Assert.True(manager.GleanTargetImageFileNameInfo(prop, null));
-			Assert.True(manager.GleanTargetImageFileSizeInfo(prop, null));
+			var manager = Scan(prop);
 			Assert.True(manager.AllocateConcatImage(prop));
 			var worker = new BackgroundWorker { WorkerReportsProgress = true, WorkerSupportsCancellation = true };
 			worker.CancelAsync();
