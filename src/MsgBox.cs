@@ -24,8 +24,12 @@ public class MsgBox
 		// メッセージボックスに対するフックプロシージャを登録する
 		IntPtr hModule = WinAPI.GetWindowLong(this.m_ownerWindow.Handle, WinAPI.GWL_HINSTANCE);
 		IntPtr threadId = WinAPI.GetCurrentThreadId();
-		this.m_hHook = WinAPI.SetWindowsHookEx(WinAPI.WH_CBT, new WinAPI.HOOKPROC(this.HookProc), hModule, threadId);
-		return MessageBox.Show(this.m_ownerWindow, messageBoxText, caption, button, icon);
+		// ネイティブ側だけが参照するデリゲートが表示中に回収されないよう、表示後まで保持する
+		var hookProc = new WinAPI.HOOKPROC(this.HookProc);
+		this.m_hHook = WinAPI.SetWindowsHookEx(WinAPI.WH_CBT, hookProc, hModule, threadId);
+		var result = MessageBox.Show(this.m_ownerWindow, messageBoxText, caption, button, icon);
+		GC.KeepAlive(hookProc);
+		return result;
 	}
 
 	// フックプロシージャ
