@@ -295,10 +295,11 @@ namespace ImageConcatenator
 		public bool ConcatenateImage(ImageConcatenateProperty prop, BackgroundWorker worker)
 		{
 			this.SetProcessingStatus(ProcessingStatus.Processing);
+			Graphics g = null;
 			try
 			{
 				float scale = (float)prop.scale;
-				Graphics g = Graphics.FromImage(ConcatenatedImage);
+				g = Graphics.FromImage(ConcatenatedImage);
 				g.InterpolationMode = prop.interpolationMode;
 
 				int i = 0;
@@ -334,6 +335,7 @@ namespace ImageConcatenator
 						if(worker.CancellationPending)
 						{
 							this.SetProcessingStatus(ProcessingStatus.Abort);
+							g.Dispose();
 							ConcatenatedImage.Dispose();
 							ConcatenatedImage = null;
 							return false;
@@ -346,6 +348,10 @@ namespace ImageConcatenator
 			{
 				this.SetProcessingStatus(ProcessingStatus.Error);
 				return false;
+			}
+			finally
+			{
+				if(g != null) g.Dispose();
 			}
 			return true;
 		}
