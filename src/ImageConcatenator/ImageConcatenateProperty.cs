@@ -68,7 +68,7 @@ namespace ImageConcatenator
 			try
 			{
 				string dirpath = Path.GetDirectoryName(filepath);
-				if(!Directory.Exists(dirpath)) Directory.CreateDirectory(dirpath);
+				if(dirpath != string.Empty && !Directory.Exists(dirpath)) Directory.CreateDirectory(dirpath);
 				using(StreamWriter sw = new StreamWriter(filepath, false, new UTF8Encoding(false)))
 				{
 					var serializer = new XmlSerializer(typeof(ImageConcatenateProperty));
@@ -96,9 +96,9 @@ namespace ImageConcatenator
 			if(args.Length <= 0) return false;
 			for(int i = 0; i < args.Length; i++)
 			{
-				// Arguments not starting with '-' are skipped. Each option consumes the next
-				// argument as its value.
-				if(args[i][0] != '-') continue;
+				// Arguments not starting with '-' (empty ones too) are skipped. Each option
+				// consumes the next argument as its value.
+				if(args[i].Length <= 0 || args[i][0] != '-') continue;
 				if(args.Length <= i + 1)
 				{
 					errMessage = "引数が不正です(不足しています)。";
