@@ -62,16 +62,16 @@ namespace ImageConcatenator.Tests
 		[Theory]
 		[InlineData(true, 30)]
 		[InlineData(false, 31)]
-		public void TruncationSetsWidthAndRightOriginFillsIt(bool truncation, int width)
+		public void TruncationSetsSizeAndBottomRightOriginFillsIt(bool truncation, int size)
 		{
-			var prop = Property(Tiles.Make(("0_0.png", 105, 50, Color.Red), ("1_0.png", 105, 50, Color.Lime), ("2_0.png", 105, 50, Color.Blue)), 0.1);
+			var prop = Property(Tiles.Make(("0_0.png", 105, 105, Color.Red), ("1_1.png", 105, 105, Color.Lime), ("2_2.png", 105, 105, Color.Blue)), 0.1);
 			prop.minorityTruncation = truncation;
-			prop.originPosition = OriginPosition.UpperRight;
+			prop.originPosition = OriginPosition.BottomRight;
 			prop.interpolationMode = System.Drawing.Drawing2D.InterpolationMode.NearestNeighbor;
 			var bmp = Concatenate(prop).ConcatenatedImage;
-			Assert.Equal(new Size(width, 5), bmp.Size);
-			AssertColor(Color.Blue, bmp, 0, 2);
-			AssertColor(Color.Red, bmp, width - 1, 2);
+			Assert.Equal(new Size(size, size), bmp.Size);
+			AssertColor(Color.Blue, bmp, 0, 0);
+			AssertColor(Color.Red, bmp, size - 1, size - 1);
 		}
 
 		/// <summary>
