@@ -47,7 +47,7 @@ namespace ImageConcatenator
 		/// <summary>
 		/// 同一ブロック上に画像ファイルが存在する場合は[重複画像リスト]へ加え、初期化する。
 		/// </summary>
-		public Dictionary<Point, List<string>>	OverlapImgaeDict = new Dictionary<Point, List<string>>();
+		public Dictionary<Point, List<string>>	OverlapImageDict = new Dictionary<Point, List<string>>();
 
 		/// <summary>
 		/// 処理状態とダイアログ情報を初期化する
@@ -68,7 +68,7 @@ namespace ImageConcatenator
 			this.m_wDict.Clear();
 			this.m_hDict.Clear();
 			this.BlockImageDict.Clear();
-			this.OverlapImgaeDict.Clear();
+			this.OverlapImageDict.Clear();
 			this.ErrorMessage = string.Empty;
 			return;
 		}
@@ -104,7 +104,7 @@ namespace ImageConcatenator
 						this.blockIndexMax.Y = Math.Max(this.blockIndexMax.Y, Y);
 						Point point = new Point(X, Y);
 						// The first file found for a block is the one drawn. Later files for the
-						// same block are only listed in OverlapImgaeDict.
+						// same block are only listed in OverlapImageDict.
 						if(this.BlockImageDict.ContainsKey(point))
 						{
 							this.AddOverlapImageFileDict(point, filepath);
@@ -136,7 +136,7 @@ namespace ImageConcatenator
 					this.SetProcessingStatus(ProcessingStatus.Error);
 					return false;
 				}
-				if(0 < this.OverlapImgaeDict.Count)
+				if(0 < this.OverlapImageDict.Count)
 				{
 					this.ErrorMessage = "同一ブロックに画像の重複があります。"
 					                  + Environment.NewLine;
@@ -398,28 +398,28 @@ namespace ImageConcatenator
 			// and column 1 at 0.
 			case OriginPosition.BottomRight: // 原点右下開始時
 			case OriginPosition.UpperRight:  // 原点右上開始時
-				int total_chigh = 0;
+				int total_cwidth = 0;
 				for(int i = 0; i <= point.X; i++)
 				{
 					if(m_wDict.ContainsKey(i))
 					{
 						if(minorityTruncation)
 						{
-							total_chigh += (int)(m_wDict[i] * scale);
+							total_cwidth += (int)(m_wDict[i] * scale);
 						}
 						else
 						{
-							total_chigh += m_wDict[i];
+							total_cwidth += m_wDict[i];
 						}
 					}
 				}
 				if(minorityTruncation)
 				{
-					pos.X = this.ConcatenatedImage.Width - total_chigh;
+					pos.X = this.ConcatenatedImage.Width - total_cwidth;
 				}
 				else
 				{
-					pos.X = (int)((this.originalImageWidth - total_chigh) * scale);
+					pos.X = (int)((this.originalImageWidth - total_cwidth) * scale);
 				}
 				break;
 			}
@@ -449,28 +449,28 @@ namespace ImageConcatenator
 			// Bottom origins place row 0 at the bottom in the same way.
 			case OriginPosition.BottomLeft: // 原点左下開始時
 			case OriginPosition.BottomRight: // 原点右下開始時
-				int total_rwidth = 0;
+				int total_rheight = 0;
 				for(int i = 0; i <= point.Y; i++)
 				{
 					if(m_hDict.ContainsKey(i))
 					{
 						if(minorityTruncation)
 						{
-							total_rwidth += (int)(m_hDict[i] * scale);
+							total_rheight += (int)(m_hDict[i] * scale);
 						}
 						else
 						{
-							total_rwidth += m_hDict[i];
+							total_rheight += m_hDict[i];
 						}
 					}
 				}
 				if(minorityTruncation)
 				{
-					pos.Y = this.ConcatenatedImage.Height - total_rwidth;
+					pos.Y = this.ConcatenatedImage.Height - total_rheight;
 				}
 				else
 				{
-					pos.Y = (int)((this.originalImageHeight - total_rwidth) * scale);
+					pos.Y = (int)((this.originalImageHeight - total_rheight) * scale);
 				}
 				break;
 			}
@@ -484,15 +484,15 @@ namespace ImageConcatenator
 		private void AddOverlapImageFileDict(Point block, string filepath)
 		{
 			// Lists hold only the extra files; the file kept in BlockImageDict is not among them.
-			if(this.OverlapImgaeDict.ContainsKey(block))
+			if(this.OverlapImageDict.ContainsKey(block))
 			{
-				this.OverlapImgaeDict[block].Add(filepath);
+				this.OverlapImageDict[block].Add(filepath);
 			}
 			else
 			{
 				var newpaths = new List<string>();
 				newpaths.Add(filepath);
-				this.OverlapImgaeDict.Add(block, newpaths);
+				this.OverlapImageDict.Add(block, newpaths);
 			}
 		}
 
