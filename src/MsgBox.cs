@@ -59,8 +59,7 @@ public class MsgBox
 				  WinAPI.SWP_NOSIZE | WinAPI.SWP_NOZORDER | WinAPI.SWP_NOACTIVATE);
 
 			// 次のフックプロシージャにメッセージを渡し、戻り値を返す
-			IntPtr rc;
-			rc = WinAPI.CallNextHookEx(this.m_hHook, nCode, wParam, lParam);
+			IntPtr rc = WinAPI.CallNextHookEx(this.m_hHook, nCode, wParam, lParam);
 
 			// フックプロシージャが呼ばれることはもうないのでフックを解除する 
 			WinAPI.UnhookWindowsHookEx(this.m_hHook);

@@ -305,15 +305,9 @@ namespace ImageConcatenator
 				int i = 0;
 				foreach(KeyValuePair<Point, string> pair in this.BlockImageDict)
 				{
-					int X = pair.Key.X;
-					int Y = pair.Key.Y;
-					string filepath = pair.Value;
-					var name = System.IO.Path.GetFileName(filepath);
-					Point blockpoint = new Point(X, Y);
-
-					var concblock = this.GetBlockImageSize(blockpoint);
-					var concpoint = this.GetBlockImagePoint(blockpoint, prop.originPosition, prop.minorityTruncation, prop.scale);
-					var img = Image.FromFile(filepath);
+					var concblock = this.GetBlockImageSize(pair.Key);
+					var concpoint = this.GetBlockImagePoint(pair.Key, prop.originPosition, prop.minorityTruncation, prop.scale);
+					var img = Image.FromFile(pair.Value);
 					RectangleF rect;
 					// Fit stretches each tile to its column width and row height. Otherwise the
 					// tile keeps its own size, scaled, so under MaxWidth a narrower tile leaves a

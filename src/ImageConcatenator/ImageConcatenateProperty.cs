@@ -50,8 +50,7 @@ namespace ImageConcatenator
 				using(StreamReader sr = new StreamReader(filepath, new UTF8Encoding(false)))
 				{
 					var serializer = new XmlSerializer(typeof(ImageConcatenateProperty));
-					var obj = (ImageConcatenateProperty)serializer.Deserialize(sr);
-					return obj;
+					return (ImageConcatenateProperty)serializer.Deserialize(sr);
 				}
 			}
 			catch{}
